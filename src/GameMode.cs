@@ -1,0 +1,6 @@
+/// <summary>
+/// Game modes; GameConstants starts in CareerMode.
+/// </summary>
+public enum GameMode {
+	CareerMode
+}

@@ -11,7 +11,7 @@ namespace UnityEngine
 {
 	public class Object
 	{
-		internal bool destroyed;
+		internal bool destroyed, dying;
 		public virtual string name { get; set; }
 
 		public static implicit operator bool (Object o) => !ReferenceEquals (o, null) && !o.destroyed;
@@ -22,7 +22,7 @@ namespace UnityEngine
 		public override string ToString () => name;
 
 		/// <summary>Removes a GameObject or a component at the end of the frame.</summary>
-		public static void Destroy (Object o) { if (o) Engine.doomed.Add (o); }
+		public static void Destroy (Object o) { if (o) { o.dying = true; Engine.doomed.Add (o); } }
 	}
 
 	public sealed class GameObject : Object
@@ -266,7 +266,7 @@ namespace UnityEngine
 
 		static IEnumerable<MonoBehaviour> Live () =>
 			objects.Where (g => g && g.activeInHierarchy).SelectMany (g => g.components.OfType<MonoBehaviour> ()).ToList ()
-				.Where (b => b && b.enabled && b.gameObject.activeInHierarchy);
+				.Where (b => b && !b.dying && !b.gameObject.dying && b.enabled && b.gameObject.activeInHierarchy);
 
 		/// <summary>Runs one frame of the given length in real seconds.</summary>
 		public static void Frame (float seconds = 1f / 30)

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using SWS;
 
 /// <summary>
-/// Three signal checkpoints; passing one while its red light is active triggers alert 0 two seconds
+/// Three signal checkpoints; passing one while its red light is active triggers alert 1 two seconds
 /// later.
 /// </summary>
 public class TrafficViolation : MonoBehaviour {
@@ -29,17 +29,16 @@ public class TrafficViolation : MonoBehaviour {
 	void Update ()
 	{
 
-		// Only the first violated checkpoint is framed; the field of view is always set on camera
-		// 0.
+		// Only the first violated checkpoint is framed, by its own camera.
 		if (isViolated [0]) {
 			cctv_cam [0].transform.LookAt (transform);
 			cctv_cam [0].fieldOfView=32;
 		} else if (isViolated [1]) {
 			cctv_cam [1].transform.LookAt (transform);
-			cctv_cam [0].fieldOfView=32;
+			cctv_cam [1].fieldOfView=32;
 		} else if (isViolated [2]) {
 			cctv_cam [2].transform.LookAt (transform);
-			cctv_cam [0].fieldOfView=32;
+			cctv_cam [2].fieldOfView=32;
 		}
 	}
 
@@ -113,7 +112,7 @@ public class TrafficViolation : MonoBehaviour {
 
 	void ShowAlert ()
 	{
-		GameObject.Find ("_DialogueManager").GetComponent<DialogueManager> ().ShowAlert (0);
+		GameObject.Find ("_DialogueManager").GetComponent<DialogueManager> ().ShowAlert (1);
 		isInformed = true;
 		DisableCameras ();
 	}

@@ -22,9 +22,9 @@ public class Toejoint : MonoBehaviour
 	}
 
 	/// <summary>
-	/// The lowercase name means Unity never calls this as a trigger callback.
+	/// Leaving the side trigger hides the side camera.
 	/// </summary>
-	void onTriggerExit (Collider other)
+	void OnTriggerExit (Collider other)
 	{
 		if (other.GetComponent<Collider> ().tag == "side") {
 			SideCamera.SetActive (false);
@@ -63,9 +63,10 @@ public class Toejoint : MonoBehaviour
 				Destroy (AnchorPoint.gameObject);
 				SideCamera.SetActive (false);
 				cameraPoint.SetActive (false);
-				// Destroying this component stops further contacts from adding a second joint; the
-				// loop does not break, so later contacts in the same call can still attach.
+				// Destroying this component stops later calls from adding a second joint, and the
+				// loop stops at the first contact that attaches.
 				Destroy (this);
+				break;
 			}
 		}
 	}

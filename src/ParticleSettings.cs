@@ -16,9 +16,9 @@ public class ParticleSettings : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 	
-		// Game over code 2 fires once, when the second emitter's maxSize is exactly 0.
-		// fireFinished blocks repeats.
-		if (Pe [1].maxSize == 0 && fireFinished) {
+		// Game over code 2 fires once, when the second emitter's maxSize has reached 0 or passed
+		// below it. fireFinished blocks repeats.
+		if (Pe [1].maxSize <= 0 && fireFinished) {
 			print ("fire finished");
 			fireFinished = false;
 			GameObject.FindGameObjectWithTag("Uicamera").SendMessage("GameOverMessage",2);

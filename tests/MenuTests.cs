@@ -29,6 +29,9 @@ public class MenuTests : EngineTest
 		Assert.Contains ("MoPub showAd interstitial-exit", Engine.log);
 		m.menu.YesRateClick ();
 		Assert.Equal ((3, false), (PlayerPrefs.GetInt ("rateus"), m.menu.rateUsDialoge.activeSelf));
+		m.menu.FeedBackClick ();
+		m.menu.MoreAppsClick ();
+		Assert.Equal (new[] { "AGameUtils SendFeedbackMail", "AGameUtils moreAppsLink" }, Engine.log.Skip (Engine.log.Count - 2));
 		m.menu.PlayBtnClick ();
 		Assert.Equal (1, Application.loadedLevel);
 

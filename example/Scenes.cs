@@ -4,7 +4,7 @@ using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 
-/// <summary>Builds scene objects the way the editor would, for the tests.</summary>
+/// <summary>Builds scene objects the way the editor would.</summary>
 public static class Scene
 {
 	public static GameObject Obj (string name = "obj", bool active = true)
@@ -17,20 +17,6 @@ public static class Scene
 	public static T Add<T> (string name = null, bool active = true) where T : Component => Obj (name ?? typeof (T).Name, active).AddComponent<T> ();
 	public static GameObject[] Objs (int n, bool active = true) => Enumerable.Range (0, n).Select (i => Obj ("o" + i, active)).ToArray ();
 	public static Sprite[] Sprites (int n) => Enumerable.Range (0, n).Select (i => new Sprite { name = "s" + i }).ToArray ();
-
-	public static Collider Box (string tag, Vector3 position, Vector3 size, string name = "box")
-	{
-		var c = Add<Collider> (name);
-		c.tag = tag;
-		c.transform.position = position;
-		c.size = size;
-		return c;
-	}
-
-	public static void Run (float seconds, float step = 0.1f)
-	{
-		for (float t = 0; t < seconds - 1e-4f; t += step) Engine.Frame (step);
-	}
 }
 
 /// <summary>A level scene with the objects that GameController, Timer, PoliceRank, DialogueManager and

@@ -19,7 +19,6 @@ namespace UnityEngine
 		public static bool operator != (Object a, Object b) => !(a == b);
 		public override bool Equals (object o) => ReferenceEquals (this, o);
 		public override int GetHashCode () => base.GetHashCode ();
-		public override string ToString () => name;
 
 		/// <summary>Removes a GameObject or a component at the end of the frame.</summary>
 		public static void Destroy (Object o) { if (o) { o.dying = true; Engine.doomed.Add (o); } }
@@ -165,13 +164,12 @@ namespace UnityEngine
 		{
 			var key = (GetType (), method, args.Length);
 			if (!methods.TryGetValue (key, out var m)) {
-				var all = GetType ().GetMethods (BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).Where (x => x.Name == method).ToList ();
-				m = methods [key] = all.FirstOrDefault (x => x.GetParameters ().Length == args.Length) ?? all.FirstOrDefault ();
+				m = methods [key] = GetType ().GetMethods (BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)
+					.FirstOrDefault (x => x.Name == method && x.GetParameters ().Length == args.Length);
 			}
 			if (m == null) return false;
-			var p = m.GetParameters ();
 			try {
-				m.Invoke (this, p.Length == args.Length ? args : p.Select ((x, i) => i < args.Length ? args [i] : null).ToArray ());
+				m.Invoke (this, args);
 			} catch (TargetInvocationException e) {
 				System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture (e.InnerException).Throw ();
 			}

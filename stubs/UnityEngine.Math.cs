@@ -10,7 +10,6 @@ namespace UnityEngine
 		public Vector2 (float x, float y) { this.x = x; this.y = y; }
 		public static implicit operator Vector2 (Vector3 v) => new Vector2 (v.x, v.y);
 		public static implicit operator Vector3 (Vector2 v) => new Vector3 (v.x, v.y, 0);
-		public override string ToString () => $"({x:F2}, {y:F2})";
 	}
 
 	public struct Vector3
@@ -39,7 +38,6 @@ namespace UnityEngine
 		public static float Dot (Vector3 a, Vector3 b) => a.x * b.x + a.y * b.y + a.z * b.z;
 		public static Vector3 Cross (Vector3 a, Vector3 b) => new Vector3 (a.y * b.z - a.z * b.y, a.z * b.x - a.x * b.z, a.x * b.y - a.y * b.x);
 		public static Vector3 Scale (Vector3 a, Vector3 b) => new Vector3 (a.x * b.x, a.y * b.y, a.z * b.z);
-		public override string ToString () => $"({x:F2}, {y:F2}, {z:F2})";
 	}
 
 	public struct Quaternion
@@ -121,7 +119,6 @@ namespace UnityEngine
 		public float x, y, width, height;
 		public Rect (float x, float y, float width, float height) { this.x = x; this.y = y; this.width = width; this.height = height; }
 		public bool Contains (Vector2 p) => p.x >= x && p.x < x + width && p.y >= y && p.y < y + height;
-		public override string ToString () => $"(x:{x:F2}, y:{y:F2}, width:{width:F2}, height:{height:F2})";
 	}
 
 	public struct Color
@@ -139,6 +136,5 @@ namespace UnityEngine
 	{
 		static readonly System.Random rng = new System.Random ();
 		public static int Range (int min, int max) => max <= min ? min : rng.Next (min, max);
-		public static float Range (float min, float max) => min + (float)rng.NextDouble () * (max - min);
 	}
 }

@@ -96,7 +96,6 @@ namespace UnityEngine
 
 	public struct ContactPoint
 	{
-		public Vector3 point { get; set; }
 		public Collider thisCollider { get; set; }
 		public Collider otherCollider { get; set; }
 	}

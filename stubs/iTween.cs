@@ -4,7 +4,7 @@ using UnityEngine;
 
 public class iTween : MonoBehaviour
 {
-	public enum EaseType { linear, easeInOutElastic }
+	public enum EaseType { easeInOutElastic }
 
 	Hashtable args;
 	float fromX, elapsed;

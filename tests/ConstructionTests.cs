@@ -18,12 +18,12 @@ public class ConstructionTests : EngineTest
 		(e.BaseBody, e.UpperPart, e.FrontArm, e.Holder) = (p [0], p [1], p [2], p [3]);
 		(e.BasebodyScroller, e.UpperpartScroller, e.FrontArmScroller, e.HolderScroller) = (s [0], s [1], s [2], s [3]);
 		var track = Scene.Add<OceanMovement> ().gameObject.AddComponent<Renderer> ();
-		Scene.Run (1);
+		Run (1);
 		Assert.Equal (13, Turned (p [0], Quaternion.Euler (0, -80, 0)), 1);
 		Assert.Equal (13, Turned (p [1], Quaternion.Euler (-40, 0, 0)), 1);
 		Assert.Equal (0, Turned (p [2], Quaternion.identity), 1);
 		Assert.Equal (13, Turned (p [3], Quaternion.Euler (40, 0, 0)), 1);
-		Scene.Run (10);
+		Run (10);
 		Assert.Equal (40, Turned (p [1], Quaternion.Euler (-40, 0, 0)), 1);
 		e.Neutral ();
 		Assert.All (s, x => Assert.Equal (0.5f, x.value));
@@ -49,21 +49,21 @@ public class ConstructionTests : EngineTest
 		(loader.Arm, loader.Holder, loader.ArmScroller, loader.HolderScroller) = (p [0], p [1], s [0], s [1]);
 		(dumper.BackBody, dumper.BackDoor, dumper.BackBodyScroller, dumper.BackDoorScroller) = (p [2], p [3], s [2], s [3]);
 		p [3].localRotation = Quaternion.Euler (-30, 0, 0);
-		Scene.Run (2);
+		Run (2);
 		Assert.Equal (new[] { 10f, 10, 20, 20 }, new[] { Turned (p [0], Quaternion.Euler (-50, 0, 0)), Turned (p [1], Quaternion.Euler (35, 0, 0)),
 			Turned (p [2], Quaternion.Euler (-20, 0, 0)), Quaternion.Angle (p [3].localRotation, Quaternion.Euler (-30, 0, 0)) }.Select (a => (float)System.Math.Round (a)));
 		loader.Neutral ();
 		dumper.Neutral ();
 		var held = p.Select (x => x.localRotation).ToArray ();
-		Scene.Run (1);
+		Run (1);
 		Assert.Equal (held, p.Select (x => x.localRotation));
 
 		var l = new Level ().Play ();
 		var truck = Scene.Add<DumperDetection> ("Dumper");
 		truck.gameObject.AddComponent<Rigidbody> ();
 		truck.transform.position = Vector3.up * 2;
-		var marker = Scene.Box ("parkingover", Vector3.zero, Vector3.one);
-		Scene.Run (0.2f);
+		var marker = Box ("parkingover", Vector3.zero, Vector3.one);
+		Run (0.2f);
 		Assert.Equal ((false, true, true, 1), (marker.gameObject.activeSelf, truck.GetComponent<Rigidbody> ().isKinematic, l.gc.Gamedialoge.activeSelf, PlayerPrefs.GetInt ("levels")));
 	}
 
@@ -76,21 +76,21 @@ public class ConstructionTests : EngineTest
 		var sliders = new[] { "CraneUpperRoate", "CraneDipper", "CraneBoom" }.Select (n => { var s = Scene.Add<Slider> (n); s.value = 1; return s; }).ToArray ();
 		var tools = Scene.Add<CraneWrokingToolInput> ();
 		tools.RotateCrane ();
-		Scene.Run (1);
+		Run (1);
 		Assert.Equal (10, Quaternion.Angle (Quaternion.identity, crane.CraneUperPart.transform.localRotation), 1);
 		Assert.Equal (Quaternion.identity, crane.CraneUperBar.transform.localRotation);
 		tools.RotateUp ();
-		Scene.Run (60);
+		Run (60);
 		Assert.InRange (crane.CraneUperBar.transform.localRotation.x, -0.29f, -0.275f);
 		sliders [1].value = 0;
-		Scene.Run (60);
+		Run (60);
 		Assert.InRange (crane.CraneUperBar.transform.localRotation.x, -0.009f, 0.01f);
 		Assert.Equal (10, Quaternion.Angle (Quaternion.identity, crane.CraneUperPart.transform.localRotation), 1);
 		tools.CraneExtend ();
-		Scene.Run (3);
+		Run (3);
 		Assert.InRange (crane.craneextendedbaar.transform.localPosition.z, 6.57f, 6.68f);
 		sliders [2].value = 0;
-		Scene.Run (3);
+		Run (3);
 		Assert.InRange (crane.craneextendedbaar.transform.localPosition.z, 4.88f, 4.99f);
 		Assert.Equal ((false, false, true), (CraneWrokingToolInput.rotatecraneflag, CraneWrokingToolInput.rotateupflag, CraneWrokingToolInput.craneextendflag));
 	}
@@ -106,17 +106,17 @@ public class ConstructionTests : EngineTest
 			= (o [0], o [1], o [2], o [3], o [4], o [5], o [6], o [7], o [8], o [9], o [10], o [11], o [12]);
 		(t.SF, t.Sfold) = (Scene.Add<SmoothFollow> ("Camera"), Scene.Add<SmoothFollowOld> ("FreeCamera"));
 		t.transform.position = Vector3.up * 2;
-		var marker = Scene.Box ("startparking", Vector3.zero, Vector3.one);
+		var marker = Box ("startparking", Vector3.zero, Vector3.one);
 		var pose = Scene.Obj ("Pose");
 		(pose.transform.position, pose.transform.rotation) = (new Vector3 (0, 1, 0), Quaternion.Euler (0, 90, 0));
 		pose.transform.parent = marker.transform;
 		Engine.Frame ();
 		Assert.Equal ((false, new Vector3 (0, 1, 0), true, true, true), (marker.gameObject.activeSelf, t.transform.position, t.NextArrow.activeSelf, t.HullController.activeSelf, body.isKinematic));
-		Scene.Run (2.1f);
+		Run (2.1f);
 		Assert.False (body.isKinematic);
 		marker.tag = "shiftparking";
 		marker.gameObject.SetActive (true);
-		Scene.Run (0.2f);
+		Run (0.2f);
 		Assert.Equal ((true, true, true, false), (t.NextVehicle.activeSelf, t.NextControls.activeSelf, t.mud_arrow.activeSelf, t.HullController.activeSelf));
 		Assert.Same (t.next_target_obj.transform, t.SF.target);
 		marker.tag = "shiftwater";
@@ -137,12 +137,12 @@ public class ConstructionTests : EngineTest
 		tow.gameObject.AddComponent<Rigidbody> ().isKinematic = true;
 		(tow.AnchorPoint, tow.backWheels, tow.SideCamera, tow.cameraPoint) = (Scene.Obj ("Anchor").transform, Scene.Obj ("Wheels"), Scene.Obj ("Side"), Scene.Obj ("Point"));
 		tow.AnchorPoint.localPosition = new Vector3 (0, 0, 2);
-		tow.SendMessage ("OnTriggerExit", Scene.Box ("side", Vector3.zero, Vector3.one));
+		tow.SendMessage ("OnTriggerExit", Box ("side", Vector3.zero, Vector3.one));
 		Assert.False (tow.SideCamera.activeSelf);
 		var truck = Scene.Add<Rigidbody> ("TowTruck");
-		var hook = Scene.Box ("TruckAnchor", Vector3.zero, Vector3.one);
+		var hook = Box ("TruckAnchor", Vector3.zero, Vector3.one);
 		hook.transform.parent = truck.transform;
-		var contact = new ContactPoint { thisCollider = Scene.Box ("CarAnchor", Vector3.zero, Vector3.one), otherCollider = hook };
+		var contact = new ContactPoint { thisCollider = Box ("CarAnchor", Vector3.zero, Vector3.one), otherCollider = hook };
 		tow.SendMessage ("OnCollisionStay", new Collision { collider = hook, contacts = new[] { contact, contact } });
 		Engine.Frame ();
 		var joint = truck.GetComponentsInChildren<CharacterJoint> ().Single ();

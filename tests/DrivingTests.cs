@@ -96,7 +96,7 @@ public class DrivingTests : EngineTest
 		var fuel = Scene.Add<Fuelup> ("Car");
 		fuel.FeulDialouge = Scene.Obj ("FuelDialog", false);
 		fuel.transform.position = Vector3.up;
-		var marker = Scene.Box ("fuel", Vector3.zero, Vector3.one);
+		var marker = Box ("fuel", Vector3.zero, Vector3.one);
 		var mesh = marker.gameObject.AddComponent<MeshRenderer> ();
 		Engine.Frame ();
 		Assert.Equal ((false, true, true, 0f), (mesh.enabled, Fuelup.FuelDone, fuel.FeulDialouge.activeSelf, Time.timeScale));
@@ -108,7 +108,7 @@ public class DrivingTests : EngineTest
 		Scene.Add<Timer> ("TimerGame").enabled = false;
 		var pickup = Scene.Add<FeulUp> ("Car");
 		Engine.Frame ();
-		var can = Scene.Box ("feul", Vector3.zero, Vector3.one);
+		var can = Box ("feul", Vector3.zero, Vector3.one);
 		pickup.SendMessage ("OnTriggerEnter", can);
 		Assert.False (can.gameObject.activeSelf);
 	}

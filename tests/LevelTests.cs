@@ -12,14 +12,14 @@ public class LevelTests : EngineTest
 		var names = GameObject.Find ("Names");
 		Assert.Equal ("Names/l2", names.GetComponent<SpriteRenderer> ().sprite.name);
 		Assert.Equal (360, GameObject.Find ("TimerGame").GetComponent<Timer> ().timeDelay);
-		Scene.Run (2.6f);
+		Run (2.6f);
 		Assert.Equal (7.06f, names.transform.position.x, 2);
-		Scene.Run (2.6f);
+		Run (2.6f);
 		Assert.Equal (20.9f, names.transform.position.x, 2);
-		Scene.Run (60);
+		Run (60);
 		Assert.Equal (("4", "55"), (level.minutes.text, level.seconds.text));
 		Assert.False (level.gc.rewarded_menu.activeSelf);
-		Scene.Run (295);
+		Run (295);
 		Assert.True (level.gc.rewarded_menu.activeSelf);
 		Assert.True (GameController.isGameover);
 		Assert.Equal (0, Time.timeScale);
@@ -63,7 +63,7 @@ public class LevelFlowTests : EngineTest
 		PlayerPrefs.SetInt ("CurrentRank", 2);
 		var l = new Level ().Play ();
 		VehiclesInput.race = 1;
-		Scene.Run (10);
+		Run (10);
 		l.gc.GameOverMessage (2);
 		Assert.Equal ((1, 3), (PlayerPrefs.GetInt ("levels"), PlayerPrefs.GetInt ("CurrentRank")));
 		Assert.Same (l.rank.rankImgs [2], l.rank.rankImg.GetComponent<Image> ().sprite);
@@ -74,7 +74,7 @@ public class LevelFlowTests : EngineTest
 		Assert.All (l.controls, c => Assert.False (c.activeSelf));
 		var timer = GameObject.Find ("TimerGame").GetComponent<Timer> ();
 		Time.timeScale = 1;
-		Scene.Run (5);
+		Run (5);
 		Assert.InRange (timer.GetElapsedTime (), 9, 10);
 	}
 

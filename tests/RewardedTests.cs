@@ -10,7 +10,7 @@ public class RewardedTests : EngineTest
 		var l = new Level ().Play ();
 		Engine.Frame ();
 		Assert.True (l.tt.is_rewarded_video);
-		Scene.Run (361);
+		Run (361);
 		Assert.True (l.gc.rewarded_menu.activeSelf);
 		l.tt.btnEvents ("show");
 		Engine.Frame ();
@@ -18,10 +18,10 @@ public class RewardedTests : EngineTest
 		Assert.All (l.controls, c => Assert.True (c.activeSelf));
 		Assert.Null (GameObject.Find ("TimerGame"));
 		Assert.NotNull (GameObject.Find ("MyTimer"));
-		Scene.Run (10.5f);
+		Run (10.5f);
 		Assert.Equal (("0", "20"), (l.minutes.text, l.seconds.text));
 		Assert.False (l.gc.rewarded_menu.activeSelf);
-		Scene.Run (21);
+		Run (21);
 		Assert.True (l.gc.rewarded_menu.activeSelf);
 		Assert.True (GameController.isGameover);
 	}
@@ -31,9 +31,9 @@ public class RewardedTests : EngineTest
 	{
 		var l = new Level ().Play ();
 		var car = Scene.Add<PlayerCollisionDetection> ("Player");
-		car.SendMessage ("OnCollisionEnter", new Collision { collider = Scene.Box ("Untagged", Vector3.zero, Vector3.one) });
+		car.SendMessage ("OnCollisionEnter", new Collision { collider = Box ("Untagged", Vector3.zero, Vector3.one) });
 		Assert.False (l.gc.rewarded_menu.activeSelf);
-		car.SendMessage ("OnCollisionEnter", new Collision { collider = Scene.Box ("Traffic", Vector3.zero, Vector3.one) });
+		car.SendMessage ("OnCollisionEnter", new Collision { collider = Box ("Traffic", Vector3.zero, Vector3.one) });
 		Assert.True (l.gc.rewarded_menu.activeSelf && TestingTesting.is_Collision);
 		l.tt.btnEvents ("show");
 		Engine.Frame ();

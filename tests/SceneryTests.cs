@@ -12,9 +12,9 @@ public class SceneryTests : EngineTest
 	{
 		var arrow = Scene.Add<DirectionalArrows> ();
 		arrow.NextObj = Scene.Obj ("Next", false);
-		arrow.SendMessage ("OnTriggerEnter", Scene.Box ("Untagged", Vector3.zero, Vector3.one));
+		arrow.SendMessage ("OnTriggerEnter", Box ("Untagged", Vector3.zero, Vector3.one));
 		Assert.True (arrow.gameObject.activeSelf);
-		arrow.SendMessage ("OnTriggerEnter", Scene.Box ("vehicle", Vector3.zero, Vector3.one));
+		arrow.SendMessage ("OnTriggerEnter", Box ("vehicle", Vector3.zero, Vector3.one));
 		Assert.Equal ((false, true), (arrow.gameObject.activeSelf, arrow.NextObj.activeSelf));
 
 		var pointer = Scene.Add<direction> ();
@@ -57,7 +57,7 @@ public class SceneryTests : EngineTest
 		(badge.recording_img, badge.my_rect) = (new Texture (), new Rect (10, 10, 64, 32));
 		var sensor = Scene.Add<RaycastHiter> ();
 		sensor.SensorLength = 20;
-		Scene.Box ("Untagged", new Vector3 (0, 0, 10), Vector3.one, "Wall");
+		Box ("Untagged", new Vector3 (0, 0, 10), Vector3.one, "Wall");
 		Scene.Add<distance> ().gameObject.AddComponent<Rigidbody> ().velocity = new Vector3 (3, 4, 0);
 		Engine.Frame (0.5f);
 		Assert.Equal (new[] { 30f, 62.5f, 2.7f }, spinners.Select (s => (float)System.Math.Round (Angle (s.gameObject), 1)));
@@ -66,7 +66,7 @@ public class SceneryTests : EngineTest
 		Assert.Equal ((badge.my_rect, badge.recording_img), Engine.drawn.Single ());
 		Assert.Equal (3, Engine.log.Count (m => m == "Wall"));
 		Assert.Contains ("5", Engine.log);
-		Scene.Run (11);
+		Run (11);
 		Assert.Equal (new[] { false, true, true, true }, cams.Select (c => c.enabled));
 		Assert.False (stone);
 	}

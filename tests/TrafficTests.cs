@@ -19,15 +19,15 @@ public class TrafficTests : EngineTest
 		Assert.Equal (new[] { true, false, false, true }, On (s.yellow_lights));
 		stopper.CheckSignal2 ();
 		Assert.True (stopper.nav.CheckStatus ());
-		Scene.Run (1);
+		Run (1);
 		Assert.Equal (new[] { true, false, false, false }, On (s.green_lights));
 		Assert.Equal (new[] { false, true, true, true }, On (s.block));
-		Scene.Run (8.5f);
+		Run (8.5f);
 		Assert.Equal (new[] { false, true, false, false }, On (s.green_lights));
 		Assert.Equal (new[] { true, false, true, true }, On (s.block));
-		Scene.Run (0.5f);
+		Run (0.5f);
 		Assert.False (stopper.nav.CheckStatus ());
-		Scene.Run (26);
+		Run (26);
 		Assert.Equal (new[] { true, false, false, false }, On (s.green_lights));
 		Assert.Equal (new[] { false, true, true, true }, On (s.block));
 	}
@@ -52,7 +52,7 @@ public class TrafficTests : EngineTest
 		Assert.Equal (18f, car.divider);
 		Assert.All (wheels, w => Assert.Equal ((60, 0), Torque (w)));
 		Assert.Equal (12f, Quaternion.Angle (Quaternion.identity, car.tyre [0].localRotation), 1);
-		var grass = Scene.Box ("Grass", new Vector3 (4, 0, 5), Vector3.one);
+		var grass = Box ("Grass", new Vector3 (4, 0, 5), Vector3.one);
 		Engine.Frame ();
 		Assert.Equal ((60, 0), Torque (wheels [0]));
 		grass.tag = "Untagged";
@@ -65,8 +65,8 @@ public class TrafficTests : EngineTest
 		var tyres = bus.gameObject.AddComponent<TrafficTyreRotate> ();
 		tyres.Tyres = Scene.Objs (4);
 		bus.transform.position = new Vector3 (20, 0, 0);
-		var ahead = Scene.Box ("police", new Vector3 (20, 0, 5), Vector3.one);
-		Scene.Run (0.2f);
+		var ahead = Box ("police", new Vector3 (20, 0, 5), Vector3.one);
+		Run (0.2f);
 		Assert.True (bus.CheckStatus ());
 		Assert.Equal (Quaternion.identity, tyres.Tyres [0].transform.localRotation);
 		ahead.tag = "Traffic";
@@ -87,7 +87,7 @@ public class TrafficTests : EngineTest
 	{
 		var car = Car (new Vector3 (0, 0, 5), new Vector3 (0, 0, 50));
 		var wheel = car.wheels [0].GetComponent<WheelCollider> ();
-		var wall = Scene.Box ("Untagged", new Vector3 (0, 0, 8), Vector3.one);
+		var wall = Box ("Untagged", new Vector3 (0, 0, 8), Vector3.one);
 		Engine.Frame ();
 		Assert.Equal (600f, wheel.brakeTorque);
 		wall.gameObject.SetActive (false);
@@ -112,13 +112,13 @@ public class TrafficTests : EngineTest
 		}
 		var bike = Scene.Add<TrafficPathHandler> ("Bike");
 		(bike.path, bike.waypoints, bike.isForBike1) = (path, new Transform[2], true);
-		Scene.Run (3);
+		Run (3);
 		Assert.Equal (1, Vector3.Dot (bike.transform.forward, Vector3.right), 2);
-		bike.SendMessage ("OnTriggerEnter", Scene.Box ("bike1path", Vector3.zero, Vector3.one));
-		Scene.Run (3);
+		bike.SendMessage ("OnTriggerEnter", Box ("bike1path", Vector3.zero, Vector3.one));
+		Run (3);
 		Assert.Equal (1, Vector3.Dot (bike.transform.forward, Vector3.forward), 2);
-		bike.SendMessage ("OnTriggerEnter", Scene.Box ("bike1last", Vector3.zero, Vector3.one));
-		Scene.Run (3);
+		bike.SendMessage ("OnTriggerEnter", Box ("bike1last", Vector3.zero, Vector3.one));
+		Run (3);
 		Assert.Equal (1, Vector3.Dot (bike.transform.forward, Vector3.right), 2);
 	}
 }

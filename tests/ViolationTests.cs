@@ -32,7 +32,7 @@ public class ViolationTests : EngineTest
 		return car;
 	}
 
-	void Ok () { l.dm.AlertOkBtn (); Scene.Run (0.2f); }
+	void Ok () { l.dm.AlertOkBtn (); Run (0.2f); }
 
 	[Fact]
 	public void RedLightPassedRaisesTheSignalAlertAndItsCameraFramesTheCar ()
@@ -40,15 +40,15 @@ public class ViolationTests : EngineTest
 		var v = Car<TrafficViolation> ();
 		(v.cctv_cam, v.cameraFrame, v.UiItems, v.red_signal) = (new[] { Cam (0), Cam (1), Cam (2) }, frame, ui, Scene.Objs (3));
 		v.red_signal [0].SetActive (false);
-		Scene.Run (0.2f);
+		Run (0.2f);
 		Assert.True (Watching ());
 		v.CheckSignalViolation ();
-		Scene.Run (3);
+		Run (3);
 		Assert.Equal (0, Alert ());
 		v.CheckSignalViolation2 ();
-		Scene.Run (1.9f);
+		Run (1.9f);
 		Assert.Equal (0, Alert ());
-		Scene.Run (0.2f);
+		Run (0.2f);
 		Assert.Equal ((1, 32f, true), (Alert (), Cam (2).fieldOfView, Framed (2)));
 		Assert.True (Back ());
 		Assert.Equal (60f, Cam (0).fieldOfView);
@@ -59,12 +59,12 @@ public class ViolationTests : EngineTest
 	{
 		var v = Car<OverSpeed> ();
 		(v.cctvCams, v.cameraFrame, v.UiItems) = (cams, frame, ui);
-		Scene.Run (0.2f);
+		Run (0.2f);
 		Assert.True (Watching ());
 		v.CheckOverSpeed ();
-		Scene.Run (0.8f);
+		Run (0.8f);
 		Assert.Equal (0, Alert ());
-		Scene.Run (0.3f);
+		Run (0.3f);
 		Assert.Equal ((2, 32f, true, true), (Alert (), Cam (0).fieldOfView, Framed (0), Back ()));
 	}
 
@@ -73,7 +73,7 @@ public class ViolationTests : EngineTest
 	{
 		var v = Car<SeatBeltViolation> ();
 		(v.cctv_Cams, v.cameraFrame, v.UiItems) = (cams, frame, ui);
-		Scene.Run (0.2f);
+		Run (0.2f);
 		Assert.True (Watching ());
 		v.SeatBeltCheck ();
 		Assert.Equal ((3, true), (Alert (), Back ()));
@@ -87,7 +87,7 @@ public class ViolationTests : EngineTest
 	{
 		var v = Car<WrongLane> ();
 		(v.cctvCams, v.cameraFrame, v.UiItems) = (cams, frame, ui);
-		Scene.Run (0.2f);
+		Run (0.2f);
 		Assert.True (Watching ());
 		v.WrongLaneCheck ();
 		Assert.Equal ((4, true), (Alert (), Back ()));
@@ -101,7 +101,7 @@ public class ViolationTests : EngineTest
 	{
 		var v = Car<WrongWay> ();
 		(v.cctvCams, v.cameraFrame, v.UiItems) = (cams, frame, ui);
-		Scene.Run (0.2f);
+		Run (0.2f);
 		Assert.True (Watching ());
 		v.WrongLaneCheck ();
 		Assert.Equal ((5, true), (Alert (), Back ()));
@@ -115,13 +115,13 @@ public class ViolationTests : EngineTest
 	{
 		var v = Car<OverTake> ();
 		(v.cctvCams, v.cameraFrame, v.UiItems) = (cams, frame, ui);
-		Scene.Run (0.2f);
+		Run (0.2f);
 		Assert.True (Watching ());
 		v.WrongLaneCheck ();
 		v.WrongLaneCheck ();
-		Scene.Run (1.9f);
+		Run (1.9f);
 		Assert.Equal (0, Alert ());
-		Scene.Run (0.2f);
+		Run (0.2f);
 		Assert.Equal ((6, 35f, true, 1), (Alert (), Cam (0).fieldOfView, Back (), Alerts ()));
 	}
 
@@ -130,18 +130,18 @@ public class ViolationTests : EngineTest
 	{
 		var v = Car<AccidentViolation> ();
 		(v.cctvCams, v.CameraFrame, v.UiItems, v.target) = (cams, frame, ui, Scene.Add<Rigidbody> ("Target"));
-		Scene.Run (0.2f);
+		Run (0.2f);
 		Assert.True (Watching ());
-		v.SendMessage ("OnTriggerEnter", Scene.Box ("todestroy", Vector3.zero, Vector3.one));
+		v.SendMessage ("OnTriggerEnter", Box ("todestroy", Vector3.zero, Vector3.one));
 		Assert.True (v.target.velocity.y > 0);
-		Scene.Run (2.1f);
+		Run (2.1f);
 		Assert.True (v.target.gameObject.activeSelf);
-		Scene.Run (0.3f);
+		Run (0.3f);
 		Assert.Equal ((false, 8, true), (v.target.gameObject.activeSelf, Alert (), Back ()));
 		Ok ();
 		Assert.Equal (1, Alerts ());
 		v.target.gameObject.SetActive (true);
-		v.SendMessage ("OnTriggerEnter", Scene.Box ("destroyperson", Vector3.zero, Vector3.one));
+		v.SendMessage ("OnTriggerEnter", Box ("destroyperson", Vector3.zero, Vector3.one));
 		Assert.False (v.target.gameObject.activeSelf);
 		v.DestroyPerson ();
 		Assert.Equal ((7, true), (Alert (), Back ()));
@@ -151,15 +151,15 @@ public class ViolationTests : EngineTest
 	public void CriminalCloseBehindOrAsideEndsTheLevelOnce ()
 	{
 		Car<CaptureVehicle> ();
-		var thief = Scene.Box ("Untagged", new Vector3 (0, 0, 7), Vector3.one);
-		Scene.Run (0.2f);
+		var thief = Box ("Untagged", new Vector3 (0, 0, 7), Vector3.one);
+		Run (0.2f);
 		Assert.False (l.gc.Gamedialoge.activeSelf);
 		thief.tag = "criminal";
 		thief.transform.position = new Vector3 (5, 0, 10);
-		Scene.Run (0.2f);
+		Run (0.2f);
 		Assert.False (l.gc.Gamedialoge.activeSelf);
 		thief.transform.position = new Vector3 (3, 0, 10);
-		Scene.Run (0.2f);
+		Run (0.2f);
 		Assert.True (l.gc.Gamedialoge.activeSelf);
 		Assert.Equal (1, PlayerPrefs.GetInt ("levels"));
 	}

@@ -193,7 +193,7 @@ public class GameController : MonoBehaviour
     }
     void GameComplete()
     {
-        Debug.Log("LEVELS = " + PlayerPrefs.GetInt("levels") + " = currentLevel = " + PlayerPrefs.GetInt("currentLevel"));
+        Debug.Log("LEVELS = " + PlayerPrefs.GetInt("levels") + " = currentLevel = " + PlayerPrefs.GetInt("CurrentLevel"));
         if (PlayerPrefs.GetInt("levels") <= PlayerPrefs.GetInt("CurrentLevel"))
         {
             PlayerPrefs.SetInt("levels", PlayerPrefs.GetInt("levels") + 1);

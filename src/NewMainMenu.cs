@@ -73,7 +73,7 @@ public class NewMainMenu : MonoBehaviour {
 
 	public void MoreApps()
 	{
-
+		AGameUtils.moreAppsLink ();
 	}
 
 	/// <summary>

@@ -62,6 +62,11 @@ public class Timer : MonoBehaviour {
 	
 	void Update()
 	{
+		if (incrementedTime > 0) {
+			Increment (incrementedTime);
+			incrementedTime = 0;
+		}
+
 		// Toggle updates seconds itself, so its call comes before the display code below.
 		if (Toggle () && !GameController.isGameover) {
 			PlayerPrefs.SetInt ("time", (int)seconds);

@@ -89,8 +89,10 @@ public class DrivingTests : EngineTest
 	}
 
 	[Fact]
-	public void FuelMarkerUnderTheCarOpensTheFuelDialogOnceAndPickupsHide ()
+	public void FuelMarkerUnderTheCarOpensTheFuelDialogOnceAddsTenSecondsAndPickupsHide ()
 	{
+		var level = new Level ().Play ();
+		Run (20.5f);
 		var ui = Scene.Add<GameController> ("UiCamera");
 		(ui.enabled, ui.BtnCarControls, ui.rotate_script) = (false, Scene.Objs (2), new Rotation[0]);
 		var fuel = Scene.Add<Fuelup> ("Car");
@@ -104,8 +106,14 @@ public class DrivingTests : EngineTest
 		fuel.FeulDialouge.SetActive (false);
 		Engine.Frame ();
 		Assert.False (fuel.FeulDialouge.activeSelf);
+		// 20.5 s into the level the clock would show 5:40; the refuel gives it 10 s more, once.
+		Assert.Equal (("5", "50"), (level.minutes.text, level.seconds.text));
+		Time.timeScale = 1;
+		Run (345);
+		Assert.False (level.gc.rewarded_menu.activeSelf);
+		Run (6);
+		Assert.True (level.gc.rewarded_menu.activeSelf);
 
-		Scene.Add<Timer> ("TimerGame").enabled = false;
 		var pickup = Scene.Add<FeulUp> ("Car");
 		Engine.Frame ();
 		var can = Box ("feul", Vector3.zero, Vector3.one);

@@ -85,6 +85,7 @@ public class LevelFlowTests : EngineTest
 		PlayerPrefs.SetInt ("Score", 2500);
 		var l = new Level ().Play ();
 		l.gc.GameOverMessage (2);
+		Assert.Contains ("LEVELS = 1 = currentLevel = 10", Engine.log);
 		Assert.Equal ((false, "3500", 3500), (l.gc.Nextbutton.activeSelf, l.gc.MoneyScore.text, PlayerPrefs.GetInt ("Score")));
 	}
 

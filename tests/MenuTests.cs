@@ -70,6 +70,8 @@ public class MenuTests : EngineTest
 		Assert.Equal (3, PlayerPrefs.GetInt ("rateus"));
 		Assert.All (buttons, b => Assert.True (b.interactable));
 		m.FeedBack ();
+		m.MoreApps ();
+		Assert.Contains ("AGameUtils moreAppsLink", Engine.log);
 		m.PlayButton ();
 		Assert.Equal (1, Application.loadedLevel);
 	}

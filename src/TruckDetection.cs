@@ -141,11 +141,11 @@ public class TruckDetection : MonoBehaviour {
 			}
 
 
-			// Freezes the vehicle and reports game over with code 2 through the object named
+			// Hides the marker, freezes the vehicle and reports game over with code 2 through the object named
 			// _GameManager.
 			if(hit.collider.CompareTag("parkingover"))
 			{
-
+				hit.collider.gameObject.SetActive (false);
 				GetComponent<Rigidbody> ().isKinematic = true;
 				GameObject.Find ("_GameManager").GetComponent<GameController> ().GameOverMessage (2);
 

@@ -164,8 +164,11 @@ namespace UnityEngine
 		{
 			var key = (GetType (), method, args.Length);
 			if (!methods.TryGetValue (key, out var m)) {
-				m = methods [key] = GetType ().GetMethods (BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)
-					.FirstOrDefault (x => x.Name == method && x.GetParameters ().Length == args.Length);
+				// Like the engine, a message that a base class declares, private or not, is found too.
+				for (var t = GetType (); m == null && t != null; t = t.BaseType)
+					m = t.GetMethods (BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)
+						.FirstOrDefault (x => x.Name == method && x.GetParameters ().Length == args.Length);
+				methods [key] = m;
 			}
 			if (m == null) return false;
 			try {

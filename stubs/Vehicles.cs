@@ -8,15 +8,18 @@ namespace SWS
 	public class navMove : MonoBehaviour
 	{
 		bool stopped;
+		float resumeAt;
 
-		/// <summary>Stops the mover; for the given seconds, or until Resume when 0.</summary>
+		/// <summary>Stops the mover; for the given seconds, or until Resume when 0. A new Pause replaces an earlier wait.</summary>
 		public void Pause (float seconds = 0f)
 		{
 			stopped = true;
-			if (seconds > 0) Invoke ("Resume", seconds);
+			resumeAt = seconds > 0 ? Time.time + seconds : 0f;
 		}
 
 		public void Resume () { stopped = false; }
+
+		void Update () { if (stopped && resumeAt > 0 && Time.time >= resumeAt) stopped = false; }
 
 		/// <summary>True while stopped.</summary>
 		public bool CheckStatus () => stopped;

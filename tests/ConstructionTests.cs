@@ -127,11 +127,16 @@ public class ConstructionTests : EngineTest
 		marker.gameObject.SetActive (true);
 		Engine.Frame ();
 		Assert.True (l.gc.Gamedialoge.activeSelf && body.isKinematic);
+		Run (0.5f);
+		Assert.Equal ((1, 1), (PlayerPrefs.GetInt ("levels"), l.audio.oneShots.Count (c => c == l.gc.Win)));
 		marker.tag = "shiftharvest";
 		marker.gameObject.SetActive (true);
 		Engine.Frame ();
 		Assert.Equal ((true, false), (t.Harvester.activeSelf, t.gameObject.activeSelf));
 		Assert.Same (t.Harvester.transform, t.Sfold.target);
+		t.Harvester.transform.position = new Vector3 (120, 3, 0);
+		Engine.Frame ();
+		Assert.Equal (new Vector3 (120, 8, -10), t.Sfold.transform.position);
 
 		var tow = Scene.Add<Toejoint> ("Car");
 		tow.gameObject.AddComponent<Rigidbody> ().isKinematic = true;

@@ -73,8 +73,10 @@ public class TrafficTests : EngineTest
 		Engine.Frame ();
 		Assert.False (bus.CheckStatus ());
 		ahead.tag = "block";
-		Engine.Frame ();
-		Assert.True (bus.CheckStatus ());
+		for (int i = 0; i < 40; i++) {
+			Engine.Frame (0.1f);
+			Assert.True (bus.CheckStatus ());
+		}
 		ahead.gameObject.SetActive (false);
 		tyres.Tyres [0].transform.localRotation = Quaternion.identity;
 		Engine.Frame (0.5f);

@@ -141,8 +141,8 @@ public class TruckDetection : MonoBehaviour {
 			}
 
 
-			// Hides the marker, freezes the vehicle and reports game over with code 2 through the object named
-			// _GameManager.
+			// Hides the marker, freezes the vehicle and reports game over with code 2 through the
+			// object named _GameManager.
 			if(hit.collider.CompareTag("parkingover"))
 			{
 				hit.collider.gameObject.SetActive (false);

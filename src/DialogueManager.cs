@@ -63,7 +63,7 @@ public class DialogueManager : MonoBehaviour {
     /// </summary>
     public void ShowAlert(int missionNumber)
     {
-        audiosource.PlayOneShot(audio_clip[UnityEngine.Random.Range(0, 1)]);
+        audiosource.PlayOneShot(audio_clip[UnityEngine.Random.Range(0, audio_clip.Length)]);
         alertDialogue.SetActive(true);
         Time.timeScale = 0;
 

@@ -11,8 +11,8 @@ public class DrumHealth : MonoBehaviour
 
     void Update()
     {
-        // The fire turns on at exactly three bullet hits.
-        if (count == 3)
+        // The fire turns on at three or more bullet hits.
+        if (count >= 3)
         {
             fire.SetActive(true);
         }

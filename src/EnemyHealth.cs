@@ -15,9 +15,9 @@ public class EnemyHealth : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-        // Twelve hits are needed, counted from both DamageHealth() and bullet collisions. The once
+        // Twelve or more hits are needed, counted from both DamageHealth() and bullet collisions. The once
         // flag makes the explosion run a single time.
-        if (count == 12 && !once)
+        if (count >= 12 && !once)
         {
             once = true;
             fire.SetActive(true);

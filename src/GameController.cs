@@ -151,7 +151,6 @@ public class GameController : MonoBehaviour
 
         if (val == 2)//car reached destination
         {
-            PlayerPrefs.SetInt("levels", PlayerPrefs.GetInt("levels") + 1);
             GameObject.Find("_VehicleManager").SendMessage("RaceEnded");
             GameObject.Find("_VehicleManager").SendMessage("BrakeEnded");
             // Each completed level raises CurrentRank by one before the rank is shown.
@@ -376,12 +375,15 @@ public class GameController : MonoBehaviour
         Debug.Log("ON Next Click");
         GetComponent<AudioSource>().PlayOneShot(TouchSound);
         PlayerPrefs.SetInt("CurrentLevel", PlayerPrefs.GetInt("CurrentLevel") + 1);
+        // Reset for the same reason as on restart.
+        Time.timeScale = 1;
         Application.LoadLevel(Application.loadedLevel);
     }
 	/// <summary>
-	/// Closes the mission dialog opened by ShowDialoge and resumes time.
+	/// Closes the mission dialog opened by ShowDialoge, restores the UI it hid and resumes time.
 	/// </summary>
 	public void OkBtnClick(){
+        ShowBasicUI();
         isPaused = false;
 		Pausebutton.SetActive (true);
         GetComponent<AudioSource>().PlayOneShot(TouchSound);

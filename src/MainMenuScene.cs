@@ -43,8 +43,8 @@ public class MainMenuScene : MonoBehaviour {
 		ShowDailoge ();
 		audioSource = GetComponent<AudioSource> ();
 
-		// A stored 0 is rewritten to 1, so sound always starts on when this scene loads.
-		if (PlayerPrefs.GetInt ("Sound", 0) == 0) {
+		// Sound starts on until the player has stored a choice.
+		if (PlayerPrefs.GetInt ("Sound", -1) == -1) {
 			PlayerPrefs.SetInt ("Sound", 1);
 		}
 

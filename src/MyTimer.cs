@@ -125,12 +125,8 @@ public class MyTimer : MonoBehaviour {
 	
 	public void Decrement(float t)
 	{
-		// Moving start earlier adds elapsed time. A negative start triggers a reset.
+		// Moving start earlier adds elapsed time, even past level load.
 		start = start-t;
-		if(start < 0)
-		{
-			reset();
-		}
 		
 	}
 	

@@ -27,7 +27,7 @@ public class PathShow : MonoBehaviour {
 				
 				
 				
-				Gizmos.color = Color.blue;
+				Gizmos.color = Cgizmoz;
 				
 				Gizmos.DrawLine(AllPaths[j].position,AllPaths[i].position);
 				

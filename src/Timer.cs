@@ -124,11 +124,6 @@ public class Timer : MonoBehaviour {
 	public void Decrement(float t)
 	{
 		start -= t;
-		
-		if(start < 0)
-		{
-			reset();
-		}
 	}
 	
 	public int GetElapsedTime()

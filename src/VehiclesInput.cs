@@ -69,7 +69,7 @@ public class VehiclesInput : MonoBehaviour
 
 
 	/// <summary>
-	/// Clears the flag for the current gear; switching gear while held leaves the other flag set.
+	/// Clears both flags, since the gear may have changed while the pedal was held.
 	/// </summary>
 	public void RaceEnded()
 	{
@@ -78,9 +78,11 @@ public class VehiclesInput : MonoBehaviour
 		if (isReverse) {
 
 			reverse = 0;
+			race = 0;
 		} else {
 
 			race = 0;
+			reverse = 0;
 		}
 	}
 

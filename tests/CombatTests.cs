@@ -57,6 +57,7 @@ public class CombatTests : EngineTest
 		Engine.Frame ();
 		Assert.False (enemy.fire.activeSelf);
 		enemy.SendMessage ("OnCollisionEnter", bullet);
+		enemy.DamageHealth ();
 		Engine.Frame ();
 		Assert.Equal ((true, true, false), (enemy.fire.activeSelf, enemy.destroyed, enemy.range_script.enabled));
 		Assert.Equal ((true, true, 0f), (enemy.GetComponent<Rigidbody> ().velocity.magnitude > 0, near.velocity.x > 0, far.velocity.magnitude));
@@ -72,7 +73,7 @@ public class CombatTests : EngineTest
 		for (int i = 0; i < 2; i++) drum.SendMessage ("OnCollisionEnter", bullet);
 		Engine.Frame ();
 		Assert.False (drum.fire.activeSelf);
-		drum.SendMessage ("OnCollisionEnter", bullet);
+		for (int i = 0; i < 2; i++) drum.SendMessage ("OnCollisionEnter", bullet);
 		Engine.Frame ();
 		Assert.True (drum.fire.activeSelf);
 	}

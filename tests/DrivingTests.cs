@@ -81,6 +81,8 @@ public class DrivingTests : EngineTest
 		Assert.Equal ((0, 1), (VehiclesInput.race, VehiclesInput.reverse));
 		input.ForwardGear ();
 		Assert.Equal (("F", false, true), (input.direction_txt.text, input.reverse_cam.activeSelf, input.main_cam.activeSelf));
+		input.RaceEnded ();
+		Assert.Equal ((0, 0), (VehiclesInput.race, VehiclesInput.reverse));
 		buttons.Reverse ();
 		buttons.AccelerationStart ();
 		Torque (-300, 0);

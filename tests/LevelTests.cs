@@ -14,10 +14,11 @@ public class LevelTests : EngineTest
 		Assert.Equal (360, GameObject.Find ("TimerGame").GetComponent<Timer> ().timeDelay);
 		Run (2.6f);
 		Assert.Equal (7.06f, names.transform.position.x, 2);
+		GameObject.Find ("TimerGame").GetComponent<Timer> ().Decrement (5);
 		Run (2.6f);
 		Assert.Equal (20.9f, names.transform.position.x, 2);
 		Run (60);
-		Assert.Equal (("4", "55"), (level.minutes.text, level.seconds.text));
+		Assert.Equal (("4", "50"), (level.minutes.text, level.seconds.text));
 		Assert.False (level.gc.rewarded_menu.activeSelf);
 		Run (295);
 		Assert.True (level.gc.rewarded_menu.activeSelf);
@@ -46,10 +47,12 @@ public class LevelFlowTests : EngineTest
 		Assert.Equal ((0f, l.gc.Missions [2]), (Time.timeScale, l.gc.MissionDialoug.GetComponent<Image> ().sprite));
 		l.gc.OkBtnClick ();
 		Assert.Equal ((1f, false), (Time.timeScale, l.gc.MissionDialoug.activeSelf));
+		Assert.All (l.controls.Concat (l.ui), c => Assert.True (c.activeSelf));
 		l.gc.ShowAdRestartPause ();
 		Assert.Contains ("MoPub showAd interstitial-pause-restart", Engine.log);
+		Time.timeScale = 0;
 		l.gc.OnNextClick ();
-		Assert.Equal ((1, 1), (PlayerPrefs.GetInt ("CurrentLevel"), Application.loadedLevel));
+		Assert.Equal ((1, 1, 1f), (PlayerPrefs.GetInt ("CurrentLevel"), Application.loadedLevel, Time.timeScale));
 		Time.timeScale = 0;
 		l.gc.OnRestartClick ();
 		Assert.Equal ((1f, 1), (Time.timeScale, Application.loadedLevel));
@@ -85,8 +88,8 @@ public class LevelFlowTests : EngineTest
 		PlayerPrefs.SetInt ("Score", 2500);
 		var l = new Level ().Play ();
 		l.gc.GameOverMessage (2);
-		Assert.Contains ("LEVELS = 1 = currentLevel = 10", Engine.log);
-		Assert.Equal ((false, "3500", 3500), (l.gc.Nextbutton.activeSelf, l.gc.MoneyScore.text, PlayerPrefs.GetInt ("Score")));
+		Assert.Contains ("LEVELS = 0 = currentLevel = 10", Engine.log);
+		Assert.Equal ((false, "3500", 3500, 1), (l.gc.Nextbutton.activeSelf, l.gc.MoneyScore.text, PlayerPrefs.GetInt ("Score"), PlayerPrefs.GetInt ("levels")));
 	}
 
 	[Fact]

@@ -15,8 +15,8 @@ public class EnemyHealth : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-        // Twelve or more hits are needed, counted from both DamageHealth() and bullet collisions. The once
-        // flag makes the explosion run a single time.
+        // Twelve or more hits are needed, counted from both DamageHealth() and bullet collisions.
+        // The once flag makes the explosion run a single time.
         if (count >= 12 && !once)
         {
             once = true;

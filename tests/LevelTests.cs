@@ -11,10 +11,11 @@ public class LevelTests : EngineTest
 		var level = new Level (3).Play ();
 		var names = GameObject.Find ("Names");
 		Assert.Equal ("Names/l2", names.GetComponent<SpriteRenderer> ().sprite.name);
-		Assert.Equal (360, GameObject.Find ("TimerGame").GetComponent<Timer> ().timeDelay);
+		var timer = GameObject.Find ("TimerGame").GetComponent<Timer> ();
+		Assert.Equal (360, timer.timeDelay);
 		Run (2.6f);
 		Assert.Equal (7.06f, names.transform.position.x, 2);
-		GameObject.Find ("TimerGame").GetComponent<Timer> ().Decrement (5);
+		timer.Decrement (5);
 		Run (2.6f);
 		Assert.Equal (20.9f, names.transform.position.x, 2);
 		Run (60);

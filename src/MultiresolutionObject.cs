@@ -8,40 +8,23 @@ public class MultiresolutionObject : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		Screen.orientation = ScreenOrientation.LandscapeLeft;
-		render = (SpriteRenderer)gameObject.GetComponent<SpriteRenderer> ().GetComponent<Renderer> ();
+		render = gameObject.GetComponent<SpriteRenderer> ();
 
 		Vector3 offset = Camera.main.WorldToScreenPoint (render.transform.localScale);
 		
-		// _height holds the screen width and _width holds the height.
-		float _height = Screen.width;
-		float _width = Screen.height;
+		float _width = Screen.width;
+		float _height = Screen.height;
 
 		float _xscale = transform.localScale.x;
-		float _yscale = transform.localScale.y;
 
-		float _mutipliedVerticalX = _xscale * 480 / 800 * (_width / _height);
-		
-		// Only this value is applied. At 1280x720 the factor is 0.6 * 1.778, about 1.07, so an X
-		// scale of 1 becomes about 1.07.
-		float _mutipliedHorizontalX = _xscale * 480 / 800 * (_height / _width);
-		
-		float _mutipliedVerticalX_Y_Converted = _xscale * 800 / 480 * (_height / _width);
-		
-		float _mutipliedHorizontalX_Y_Converted = _xscale * 800 / 480 * (_width / _height);
-		
-		
-		float _mutipliedVerticalY = _yscale * 480 / 800 * (_width / _height);
-		
-		float _mutipliedHorizontalY = _yscale * 480 / 800 * (_height / _width);
-		
-		float _mutipliedVerticalY_X_Converted = _yscale * 800 / 480 * (_height / _width);
-		
-		float _mutipliedHorizontalY_X_Converted = _yscale * 800 / 480 * (_width / _height);
+		// At 1280x720 the factor is 0.6 * 1.778, about 1.07, so an X scale of 1 becomes about
+		// 1.07.
+		float _mutipliedHorizontalX = _xscale * 480 / 800 * (_width / _height);
 		
 		transform.localScale = new Vector3 (_mutipliedHorizontalX, transform.localScale.y, transform.localScale.z);
 
 		// The X position gets the same factor as the scale.
-		float _new_x_mutipiled = (transform.localPosition.x * 480 / 800) * (_height / _width);
+		float _new_x_mutipiled = (transform.localPosition.x * 480 / 800) * (_width / _height);
 		transform.localPosition = new Vector3 (_new_x_mutipiled, transform.localPosition.y,transform.localPosition.z);
 	}
 

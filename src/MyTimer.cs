@@ -52,7 +52,7 @@ public class MyTimer : MonoBehaviour {
 		
 		reset();
         startTime = 0;
-		start     = (double)Time.timeSinceLevelLoad;
+		start     = Time.timeSinceLevelLoad;
 		
 		isStarted = true;
 		isPaused  = false;
@@ -78,9 +78,9 @@ public class MyTimer : MonoBehaviour {
             {
                 // With extra_time 125 and 5 s elapsed, the result is 120, shown as "2" and "0".
                 // Seconds are not zero-padded.
-                int _abc = GameController.extra_time - (int)seconds;
-                TM.text = (_abc / 60).ToString();
-                TS.text = (_abc % 60).ToString();
+                int showTime = GameController.extra_time - (int)seconds;
+                TM.text = (showTime / 60).ToString();
+                TS.text = (showTime % 60).ToString();
                 PlayerPrefs.SetInt("time", (int)seconds);
             }
         }

@@ -17,11 +17,11 @@ public class OceanMovement : MonoBehaviour {
 		if (ExcavatorHandler.isForward) {
 			// The offset is set from absolute time, not accumulated, so switching direction jumps
 			// to the opposite sign.
-			transform.GetComponent <Renderer> ().GetComponent<Renderer> ().material.mainTextureOffset = new Vector2 (0 , Time.time * Speed);
+			GetComponent<Renderer> ().material.mainTextureOffset = new Vector2 (0 , Time.time * Speed);
 		} else if (ExcavatorHandler.isReverse) {
-			transform.GetComponent <Renderer> ().GetComponent<Renderer> ().material.mainTextureOffset = new Vector2 (0, Time.time * -Speed);
+			GetComponent<Renderer> ().material.mainTextureOffset = new Vector2 (0, Time.time * -Speed);
 		} else {
-			transform.GetComponent <Renderer> ().GetComponent<Renderer> ().material.mainTextureOffset = new Vector2 (0, Time.time * 0);
+			GetComponent<Renderer> ().material.mainTextureOffset = new Vector2 (0, Time.time * 0);
 		}
 	}
 }

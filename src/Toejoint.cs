@@ -26,7 +26,7 @@ public class Toejoint : MonoBehaviour
 	/// </summary>
 	void OnTriggerExit (Collider other)
 	{
-		if (other.GetComponent<Collider> ().tag == "side") {
+		if (other.tag == "side") {
 			SideCamera.SetActive (false);
 		}
 
@@ -42,7 +42,7 @@ public class Toejoint : MonoBehaviour
 				// The joint sits on the truck's parent, which must have a Rigidbody, and connects
 				// to this car's body.
 				cj = collision.contacts [i].otherCollider.transform.parent.gameObject.AddComponent<CharacterJoint> ();
-				cj.anchor = AnchorPoint.transform.localPosition;
+				cj.anchor = AnchorPoint.localPosition;
 				cj.connectedBody = transform.GetComponent<Rigidbody> ();
 				cj.autoConfigureConnectedAnchor = true;
 				// The car must be non-kinematic so the joint can drag it.

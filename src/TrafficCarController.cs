@@ -236,7 +236,7 @@ public class TrafficCarController : MonoBehaviour {
 	{
 
 
-		power = power * enginePower * 1;
+		power = power * enginePower;
 
 
 

@@ -35,7 +35,7 @@ public class TrafficPathHandler : MonoBehaviour {
 		// waypoints must be sized in the inspector to at least the path's child count, or this
 		// throws.
 		for (int i = 0; i < totalchild; i++) {
-			waypoints [i] = path.transform.GetChild (i).transform;
+			waypoints [i] = path.transform.GetChild (i);
 		}
 
 

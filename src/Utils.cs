@@ -12,13 +12,13 @@ public class Utils {
     {
         // The percent step cancels out; e.g. 400 on a 1920 wide screen gives 960.
         float perc = (valX / 800.0f) * 100.0f;
-        return ((perc / 100.0f) * UnityEngine.Screen.width);
+        return ((perc / 100.0f) * Screen.width);
     }
 
     public static float getY(float valY)
     {
         float perc = (valY / 480.0f) * 100;
-        return (perc / 100) * UnityEngine.Screen.height;
+        return (perc / 100) * Screen.height;
     }
 
     /// <summary>
@@ -27,13 +27,13 @@ public class Utils {
     public static float percX(float valX)
     {
         float perc = (valX / 800.0f) * 100;
-        return (perc / 100) * UnityEngine.Screen.width;
+        return (perc / 100) * Screen.width;
     }
 
     public static float percY(float valY)
     {
         float perc = (valY / 480.0f) * 100;
-        return (perc / 100) * UnityEngine.Screen.height;
+        return (perc / 100) * Screen.height;
     }
 
     public bool isBackKeyPressed()

@@ -18,7 +18,7 @@ public class WaterManager : MonoBehaviour {
 		// Objects tagged Fire must carry ParticleSettings.
 		if (other.GetComponent<Collider> ().gameObject.tag == "Fire") {
 
-			other.gameObject.GetComponent<ParticleSettings> ().DecreaseParticles ();
+			other.GetComponent<ParticleSettings> ().DecreaseParticles ();
 
 
 

@@ -77,9 +77,9 @@ public class TestingTesting : MonoBehaviour {
 			my_timer_obj = myt.AddComponent<MyTimer> ();
 			my_timer_obj.seconds = 0.0;
 			my_timer_obj.start = 0.0;
-			// extra_time and the duration must agree, both 30 seconds.
+			// extra_time sets both the shown time and the duration, 30 seconds.
 			GameController.extra_time = 30;
-			my_timer_obj.SetTimeDuration (30);
+			my_timer_obj.SetTimeDuration (GameController.extra_time);
 			my_timer_obj.Start ();
 			game_controller.rewarded_menu.SetActive (false);
 			game_controller.ShowCarControls ();
